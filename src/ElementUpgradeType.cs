@@ -1,0 +1,4 @@
+public enum ElementUpgradeType
+{
+    robotWorker, storage, critical, efficiencyLoss
+}

@@ -1,0 +1,4 @@
+public enum GiftType
+{
+    oneMinuteEarnings, increaseWorkerSpeed, superClick, superCurrency
+}

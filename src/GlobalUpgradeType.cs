@@ -1,0 +1,4 @@
+public enum GlobalUpgradeType
+{
+    workerLevel, workerEffeciency, clickEffect, offlineTime, pizzaValuePCT, pizzaValue, pizzaSpeed, cheeseSpeed, meatSpeed, efficiencyBonus
+}

@@ -1,0 +1,4 @@
+public enum PrestigeType
+{
+    prestige_BonusIncome, prestige_Worker, prestige_SpeedIncome
+}
