@@ -165,17 +165,17 @@ namespace UnityEngine
             return default(T);
         }
 
+        public T[] GetComponents<T>()
+        {
+            return components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
+        }
+
         /// <summary>
         /// This object and its active descendants.
         /// </summary>
         public T[] GetComponentsInChildren<T>()
         {
-            var found = new List<T>();
-            foreach (Component c in components)
-            {
-                if (c is T t)
-                    found.Add(t);
-            }
+            var found = new List<T>(GetComponents<T>());
             foreach (Transform child in transform)
             {
                 if (child.gameObject.activeSelf)
