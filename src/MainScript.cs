@@ -326,9 +326,7 @@ public class MainScript : MonoBehaviour
         {
             this.money -= cost;
             factory.upgradeLevels.levelChange(t, level + 1);
-            // Recomputed with the old level, so the repeat check uses the price just paid rather
-            // than the next level's price.
-            cost = UpgradeManager.UpgradeCost(t, level);
+            cost = UpgradeManager.UpgradeCost(t, level + 1);
             // Keeps buying while the price is under a thousandth of remaining money, so one tap
             // can buy many levels when rich.
             if (cost < (money/1000))

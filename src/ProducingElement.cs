@@ -191,10 +191,11 @@ public class ProducingElement : MonoBehaviour
         if (input != -1)
         {
             PoolingManager.Delete(collision.gameObject);
-            // Items arriving at a full slot of 20 are destroyed and counted as dumped.
+            // Items arriving at a full slot of 20 are destroyed and counted as dumped, unless the
+            // Keeping efficiency roll spares the count.
             if (this.enteredProduct[input] < this.storage)
                 this.enteredProduct[input]++;
-            else
+            else if (!Roll(UpgradeManager.UpgradeEffect(ElementUpgradeType.efficiencyLoss, upgradeLevels.getLevelForType(ElementUpgradeType.efficiencyLoss))))
                 EfficientProductionCalculator.increaseDumped();
         }
     }
