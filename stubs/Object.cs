@@ -279,11 +279,6 @@ namespace UnityEngine
             get { return parentTransform; }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
         public void SetParent(Transform p)
         {
             parentTransform?.children.Remove(this);
@@ -294,11 +289,6 @@ namespace UnityEngine
         public Transform Find(string n)
         {
             return children.Find(c => c.name == n);
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
         }
 
         public IEnumerator GetEnumerator()

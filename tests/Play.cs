@@ -14,12 +14,27 @@ public static class Play
     static readonly TextWriter stdout = Console.Out;
 
     /// <summary>
+    /// What the last start printed.
+    /// </summary>
+    public static string started;
+
+    /// <summary>
+    /// A fresh save and the scene built, no frame run yet.
+    /// </summary>
+    public static void Fresh(int scene = 0)
+    {
+        File.Delete("PlayerPrefs.txt");
+        Reset();
+        Program.Start(scene);
+    }
+
+    /// <summary>
     /// A fresh save, scene 0, then scene 1 activated.
     /// </summary>
     public static MainScript NewGame()
     {
-        File.Delete("PlayerPrefs.txt");
-        return Begin();
+        Fresh();
+        return Activate();
     }
 
     /// <summary>
@@ -28,14 +43,14 @@ public static class Play
     public static MainScript Restart()
     {
         PlayerPrefs.Save();
-        return Begin();
-    }
-
-    static MainScript Begin()
-    {
         Reset();
         Program.Start(0);
-        Run("wait 0.5", "send Loader ActivateScene", "wait 0.2");
+        return Activate();
+    }
+
+    static MainScript Activate()
+    {
+        started = Run("wait 0.5", "send Loader ActivateScene", "wait 0.2");
         return MainScript.instance;
     }
 
