@@ -51,7 +51,7 @@ namespace UnityEngine
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
-            return a + (b - a) * Mathf.Clamp01(t);
+            return a + (b - a) * Mathf.Lerp(0, 1, t);
         }
 
         public static implicit operator Vector2(Vector3 v)
@@ -83,7 +83,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Clamp01(float value)
+        static float Clamp01(float value)
         {
             return value < 0 ? 0 : value > 1 ? 1 : value;
         }

@@ -13,7 +13,6 @@ namespace UnityEngine.Purchasing
 
     public enum InitializationFailureReason
     {
-        PurchasingUnavailable
     }
 
     public enum PurchaseProcessingResult
