@@ -241,13 +241,16 @@ public class JobTests
         float x = gift.transform.position.x;
         Play.Run("wait 1");
         Assert.True(gift.transform.position.x < x);
-        gift.type = GiftType.superClick;
+        Play.Run("wait 23.5");
+        Assert.NotNull(GameObject.Find("Canvas/Power Up(Clone)"));
+        Play.Run("wait 1");
+        Assert.Null(GameObject.Find("Canvas/Power Up(Clone)"));
+        Play.Run("wait 85");
+        Play.Get<RandomGift>("Canvas/Power Up(Clone)").type = GiftType.superClick;
         Play.Run("send \"Canvas/Power Up(Clone)\" btnClicked", "send \"Canvas/Gift(Clone)\" btnClicked");
         Assert.Equal(2, game.bonusClick);
         Play.Run("wait 10.2");
         Assert.Equal(1, game.bonusClick);
-        Play.Run("wait 15");
-        Assert.Null(GameObject.Find("Canvas/Power Up(Clone)"));
     }
 
     [Fact]

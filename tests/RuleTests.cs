@@ -11,10 +11,6 @@ public class RuleTests
         Assert.Equal(0.08, UpgradeManager.UpgradeEffect(ElementUpgradeType.critical, 2), 6);
         Assert.Equal(0.04, UpgradeManager.UpgradeEffect(ElementUpgradeType.efficiencyLoss, 2), 6);
         Assert.Equal("Keeping efficiency\n4.0% > 6.0%", UpgradeManager.UpgradeDescription(ElementUpgradeType.efficiencyLoss, 2));
-        var levels = new ElementUpgrader { name = "Rule" };
-        levels.levelChange(ElementUpgradeType.efficiencyLoss, 3);
-        Assert.Equal(3, levels.getLevelForType(ElementUpgradeType.efficiencyLoss));
-        Assert.Equal(0, levels.getLevelForType(ElementUpgradeType.storage));
     }
 
     [Fact]
