@@ -97,11 +97,6 @@ namespace UnityEngine
         {
             return (float)System.Math.Sin(f);
         }
-
-        public static float Min(float a, float b)
-        {
-            return a < b ? a : b;
-        }
     }
 
     public static class Random
