@@ -45,6 +45,7 @@ public class MainScript : MonoBehaviour
     
     public double bonusClick = 1;
     public double bonusProduction = 1;
+    float bonusClickEnd, bonusProductionEnd;
 
     public bool isCheeseBought
     {
@@ -378,20 +379,22 @@ public class MainScript : MonoBehaviour
     public void doubleWorkerEfficiency(double bonus)
     {
         bonusProduction = 1.5;
-        // Boost lasts 25 seconds per unit of bonus; a later call does not cancel the first pending
-        // end call.
+        // Boost lasts 25 seconds per unit of bonus; a boost still running keeps the later end.
+        bonusProductionEnd = Math.Max(bonusProductionEnd, Time.time + 25 * (float)(bonus));
         Invoke("doubleWorkerEfficiency_END",25*(float)(bonus) );
         
     }
 
     void doubleWorkerEfficiency_END()
     {
-        bonusProduction = 1;
+        if (Time.time >= bonusProductionEnd)
+            bonusProduction = 1;
     }
 
     public void superClick(double bonus)
     {
         bonusClick = 2;
+        bonusClickEnd = Math.Max(bonusClickEnd, Time.time + 10 * (float)(bonus));
         Invoke("superClick_END", 10 * (float)(bonus) );
     }
 
@@ -493,7 +496,8 @@ public class MainScript : MonoBehaviour
 
     public void superClick_END()
     {
-        bonusClick = 1;
+        if (Time.time >= bonusClickEnd)
+            bonusClick = 1;
     }
 
     public void CheckCheater()
