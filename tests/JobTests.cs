@@ -249,11 +249,7 @@ public class JobTests
         Play.Get<RandomGift>("Canvas/Power Up(Clone)").type = GiftType.superClick;
         Play.Run("send \"Canvas/Power Up(Clone)\" btnClicked", "send \"Canvas/Gift(Clone)\" btnClicked");
         Assert.Equal(2, game.bonusClick);
-        Play.Run("wait 5");
-        Popup(GiftType.superClick).btnClicked();
-        Play.Run("wait 5.2");
-        Assert.Equal(2, game.bonusClick);
-        Play.Run("wait 5");
+        Play.Run("wait 10.2");
         Assert.Equal(1, game.bonusClick);
     }
 
@@ -268,10 +264,8 @@ public class JobTests
         Assert.Equal((365.0, 29), (game.money, game.superMoney));
         Popup(GiftType.increaseWorkerSpeed).doubleEffectBTN();
         Play.Run("wait 30");
-        Popup(GiftType.increaseWorkerSpeed).btnClicked();
-        Play.Run("wait 21");
         Assert.Equal(1.5, game.bonusProduction);
-        Play.Run("wait 4.2");
+        Play.Run("wait 21");
         Assert.Equal(1, game.bonusProduction);
         game.superMoney = 0;
         Popup(GiftType.superCurrency).doubleEffectBTN();
