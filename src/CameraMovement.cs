@@ -63,8 +63,7 @@ public class CameraMovement : MonoBehaviour
     {
         if (isZoomingOut)
         {
-            float orthographicSize = Mathf.Lerp(cam.orthographicSize, zoomOutDistance*1.2f, Time.deltaTime* speed);
-            cam.orthographicSize = orthographicSize;
+            cam.orthographicSize = Mathf.Lerp(cam.orthographicSize, zoomOutDistance*1.2f, Time.deltaTime* speed);
         }
         else if (isZoomingIn)
         {

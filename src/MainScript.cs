@@ -75,8 +75,7 @@ public class MainScript : MonoBehaviour
     {
         double prev = ZPlayerPrefs.Getdouble("lifeTimeEarnings");
         double curr = gameMoney + prev;
-        double value = Clamp(NumberToPrestige(curr) - NumberToPrestige(prev), 0, 999999);
-        return value;
+        return Clamp(NumberToPrestige(curr) - NumberToPrestige(prev), 0, 999999);
     }
 
     private void Start()
@@ -241,10 +240,8 @@ public class MainScript : MonoBehaviour
         if (!(ZPlayerPrefs.HasKey("lastPlay") && ZPlayerPrefs.HasKey("income")))
             return;
         
-        long temp = Convert.ToInt64(ZPlayerPrefs.GetString("lastPlay"));
-
         DateTime now = DateTime.Now;
-        DateTime oldDate = DateTime.FromBinary(temp);
+        DateTime oldDate = DateTime.FromBinary(Convert.ToInt64(ZPlayerPrefs.GetString("lastPlay")));
         TimeSpan difference = now.Subtract(oldDate);
 
         double effLifetime = Convert.ToDouble(difference.TotalSeconds);
@@ -488,7 +485,7 @@ public class MainScript : MonoBehaviour
 
     public void resetHARD()
     {        
-        int superMoney = Prestige.Reset();        
+        Prestige.Reset();
         PlayerPrefs.DeleteAll();
         resetKeys();
         reloadScene();
