@@ -138,11 +138,11 @@ static public class GlobalUpgradeManager {
 			case GlobalUpgradeType.offlineTime:
 				return 20 + 5 * (offlineTime + bonus);
 			case GlobalUpgradeType.efficiencyBonus:
-				return 0.5 + (+System.Math.Pow(efficiencyBonus + bonus, 1.6)) * 0.06;
+				return 0.5 + System.Math.Pow(efficiencyBonus + bonus, 1.6) * 0.06;
 			case GlobalUpgradeType.pizzaValuePCT:
-				return 1 + (+System.Math.Pow(pizzaValuePCT + bonus, 1.7)) * 0.06;
+				return 1 + System.Math.Pow(pizzaValuePCT + bonus, 1.7) * 0.06;
 			case GlobalUpgradeType.pizzaValue:
-				return pizzaValue + bonus + (+System.Math.Pow(pizzaValue + bonus, 1.2f));
+				return pizzaValue + bonus + System.Math.Pow(pizzaValue + bonus, 1.2f);
 		case GlobalUpgradeType.pizzaSpeed:
 			return 1 + 0.11f * (pizzaSpeed + bonus);
 		case GlobalUpgradeType.cheeseSpeed:

@@ -244,7 +244,7 @@ public class MainScript : MonoBehaviour
         DateTime oldDate = DateTime.FromBinary(Convert.ToInt64(ZPlayerPrefs.GetString("lastPlay")));
         TimeSpan difference = now.Subtract(oldDate);
 
-        double effLifetime = Convert.ToDouble(difference.TotalSeconds);
+        double effLifetime = difference.TotalSeconds;
         // At least one second, at most the offlineTime upgrade effect in minutes; a clock set
         // backwards yields a negative span, which still pays one second.
         effLifetime = Clamp(effLifetime, 1, GlobalUpgradeManager.Effect(GlobalUpgradeType.offlineTime) * 60);

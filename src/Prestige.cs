@@ -113,7 +113,7 @@ public static class Prestige
                 // level 20 gives about 102.4 + 2.
                 return Math.Pow(prestige_BonusIncome + bonus, 10) * Math.Pow(10.0, -13.0) + (prestige_BonusIncome + bonus) * 0.1;
             case PrestigeType.prestige_Worker:
-                return (double)(prestige_Worker + bonus);
+                return prestige_Worker + bonus;
             case PrestigeType.prestige_SpeedIncome:
                 // Doubles per level; it multiplies both product value and cycle time.
                 return Math.Pow(2, prestige_SpeedIncome + bonus);

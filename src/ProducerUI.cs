@@ -126,7 +126,7 @@ public class ProducerUI : MonoBehaviour
         for (int i = 0; i < myElem.productAvaibles.Count; i++) {
             // Each ingredient bar shows its fill as entered over storage. Ingredients must line up
             // one to one with productAvaibles.
-            Ingredients[i].fill.fillAmount = ((float)myElem.enteredProduct[i]) / (float)myElem.storage;
+            Ingredients[i].fill.fillAmount = (float)myElem.enteredProduct[i] / myElem.storage;
             // Ingredient icons shake while the building cannot produce.
             Ingredients[i].GetComponent<Animator>().SetBool("shake", !myElem.readyToProduce);            
         }

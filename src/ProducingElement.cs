@@ -172,7 +172,7 @@ public class ProducingElement : MonoBehaviour
             else
                 storage_id--;
         }
-        double percentage = ((double)this.enteredProduct[storage_id]/(double)this.storage);
+        double percentage = ((double)this.enteredProduct[storage_id]/this.storage);
         return percentage * filledBonus;
     }
 
@@ -270,7 +270,7 @@ public class ProducingElement : MonoBehaviour
             }
             else
             {
-                productionTime -= bonus * (1);
+                productionTime -= bonus;
             }
             // Each click spends 0.2 of a charge; charges refill at one per second up to 5.
             possibleClicks -= 0.2f;            
